@@ -1,0 +1,65 @@
+namespace ShoppingCartClient.ShoppingCartService {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://adventure-works.com/2011/06/08/", ConfigurationName="ShoppingCartClient.ShoppingCartService.ShoppingCartService")]
+    public interface ShoppingCartService {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://adventure-works.com/2011/06/08/ShoppingCartService/AddItemToCart", ReplyAction="http://adventure-works.com/2011/06/08/ShoppingCartService/AddItemToCartResponse")]
+        bool AddItemToCart(string productNumber);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://adventure-works.com/2011/06/08/ShoppingCartService/RemoveItemFromCart", ReplyAction="http://adventure-works.com/2011/06/08/ShoppingCartService/RemoveItemFromCartRespon" +
+            "se")]
+        bool RemoveItemFromCart(string productNumber);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://adventure-works.com/2011/06/08/ShoppingCartService/GetShoppingCart", ReplyAction="http://adventure-works.com/2011/06/08/ShoppingCartService/GetShoppingCartResponse")]
+        string GetShoppingCart();
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://adventure-works.com/2011/06/08/ShoppingCartService/CheckOut", ReplyAction="http://adventure-works.com/2011/06/08/ShoppingCartService/CheckOutResponse")]
+        bool CheckOut();
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface ShoppingCartServiceChannel : ShoppingCartClient.ShoppingCartService.ShoppingCartService, System.ServiceModel.IClientChannel {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class ShoppingCartServiceClient : System.ServiceModel.ClientBase<ShoppingCartClient.ShoppingCartService.ShoppingCartService>, ShoppingCartClient.ShoppingCartService.ShoppingCartService {
+        
+        public ShoppingCartServiceClient() {
+        }
+        
+        public ShoppingCartServiceClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public ShoppingCartServiceClient(string endpointConfigurationName, string remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public ShoppingCartServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public ShoppingCartServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public bool AddItemToCart(string productNumber) {
+            return base.Channel.AddItemToCart(productNumber);
+        }
+        
+        public bool RemoveItemFromCart(string productNumber) {
+            return base.Channel.RemoveItemFromCart(productNumber);
+        }
+        
+        public string GetShoppingCart() {
+            return base.Channel.GetShoppingCart();
+        }
+        
+        public bool CheckOut() {
+            return base.Channel.CheckOut();
+        }
+    }
+}
