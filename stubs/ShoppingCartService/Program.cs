@@ -145,8 +145,8 @@ namespace ShoppingCartService
                 "http://localhost:9001/ShoppingCartService");
             host.Open();
 
-            Console.WriteLine("ShoppingCartService stand-in listening on net.tcp://localhost:9000/ShoppingCartService"
-                + " and http://localhost:9001/ShoppingCartService; press ENTER to stop");
+            Console.WriteLine("ShoppingCartService stand-in listening on {0}; press ENTER to stop",
+                String.Join(" and ", host.Description.Endpoints.Select(endpoint => endpoint.Address)));
             Console.ReadLine();
             host.Close();
         }
