@@ -20,7 +20,6 @@ namespace ShoppingCartClient
                   new ShoppingCartServiceClient("WS2007HttpBinding_IShoppingCartService");
 
                 // Add items to the shopping cart and checkout
-                client.CheckOut();
                 client.AddItemToCart("WB-H098");
                 client.AddItemToCart("WB-H098");
                 client.AddItemToCart("SA-M198");
