@@ -14,7 +14,7 @@ namespace ShoppingCartGUIClient
     public partial class MainWindow : Window
     {
         ShoppingCartServiceClient proxy = null;
-        System.Collections.Generic.IDictionary<string, string> context = null;
+        IDictionary<string, string> context = null;
 
         public MainWindow()
         {
